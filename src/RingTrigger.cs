@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class RingTrigger : MonoBehaviour {
+	public GameObject parent;
+    private GameObject GoManager;
+    private int i;
+
+
+	void FixedUpdate () {
+        i++;
+        // The manager is looked up on the second physics step, so a trigger hit before then finds
+        // GoManager still null.
+        if (i==2) { // hack to fix the problem with findwithtag...in starttrigger...its not fast enough
+            GoManager = GameObject.FindWithTag("ManagerMap");
+
+        }
+
+    }
+
+    void OnTriggerEnter()
+    {
+       GoManager.SendMessage("MinusRedTrigger");
+        Destroy(parent);
+    }
+
+}
