@@ -1,22 +1,29 @@
 using UnityEngine;
 using Xunit;
 
-public class MenuTests
+public class MenuTests : Play
 {
     [Fact]
     public void PlayWorld2LoadsScene2()
     {
-        string loaded = null;
-        GameObject menu = null;
-        Engine.SceneBuilder = scene =>
-        {
-            loaded = scene;
-            menu = new GameObject("mainMenuManager");
-            menu.AddComponent<mainMenuManager>();
-        };
-        Engine.Load("0");
-        menu.SendMessage("PlayWorld2");
-        Engine.Frame(0.02f);
-        Assert.Equal("2", loaded);
+        Open("0", "send mainMenuManager PlayWorld2");
+        Assert.Equal("2", Host.Scene);
+    }
+
+    [Fact]
+    public void HomeButtonUnfreezesAndLoadsTheMenu()
+    {
+        Open("3");
+        Time.timeScale = 0;
+        Run("click HomeButton");
+        Assert.Equal("0", Host.Scene);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void ImageTurnsAboutYBySpeedPerSecond()
+    {
+        Open("0", "wait 1");
+        Assert.Equal(new Vector3(0, 45, 0).ToString(), Host.Find("rotateImage").transform.eulerAngles.ToString());
     }
 }
