@@ -98,7 +98,6 @@ static class Scenes
         shop.costsImageGo = Picture("costsImageGo");
         shop.toexpensive = red;
         shop.uCanBy = green;
-        shop.ubuyed = new Color(1, 1, 1);
         Script<HomeButton>();
     }
 

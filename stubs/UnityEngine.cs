@@ -20,8 +20,6 @@ namespace UnityEngine
         {
             var prefab = (GameObject)original;
             var copy = new GameObject(prefab.name + "(Clone)") { tag = prefab.tag };
-            foreach (var component in prefab.components.Where(c => !(c is Transform)))
-                copy.Attach((Component)component.MemberwiseClone());
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             return copy;
@@ -56,12 +54,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T();
-            Attach(component);
-            return component;
-        }
-
-        internal void Attach(Component component)
-        {
             component.gameObject = this;
             if (component is Transform newTransform)
             {
@@ -69,6 +61,7 @@ namespace UnityEngine
                 transform = newTransform;
             }
             components.Add(component);
+            return component;
         }
 
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
