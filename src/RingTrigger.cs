@@ -8,8 +8,8 @@ public class RingTrigger : MonoBehaviour {
 
 	void FixedUpdate () {
         i++;
-        // The manager is looked up on the second physics step, so a trigger hit before then finds
-        // GoManager still null.
+        // The manager is looked up on the second physics step; a trigger hit before then looks it
+        // up itself.
         if (i==2) { // hack to fix the problem with findwithtag...in starttrigger...its not fast enough
             GoManager = GameObject.FindWithTag("ManagerMap");
 
@@ -19,6 +19,7 @@ public class RingTrigger : MonoBehaviour {
 
     void OnTriggerEnter()
     {
+        if (GoManager == null) GoManager = GameObject.FindWithTag("ManagerMap");
        GoManager.SendMessage("MinusRedTrigger");
         Destroy(parent);
     }
