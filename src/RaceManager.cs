@@ -309,17 +309,17 @@ public class RaceManager : MonoBehaviour {
         {
             actualMedalie1Bronze2Silber3Gold= 0;
         }
-        else if (score < timeBronze)
+        else if (score <= timeBronze)
         {
             if (score > timeSilber)
             {
                 actualMedalie1Bronze2Silber3Gold = 1;
             }
-            else if (score<timeSilber && score>timeGold)
+            else if (score<=timeSilber && score>timeGold)
             {
                 actualMedalie1Bronze2Silber3Gold = 2;
             }
-            else if (score < timeSilber && score < timeGold)
+            else if (score < timeSilber && score <= timeGold)
             {
                 actualMedalie1Bronze2Silber3Gold = 3;
             }
