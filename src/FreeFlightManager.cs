@@ -70,7 +70,7 @@ public class FreeFlightManager : MonoBehaviour {
 	public void showSettingsFromCrash(){
 		
 		normalUI.SetActive (false);
-		pauseUI.SetActive (false);
+		crashUI.SetActive (false);
 		settingsUI.SetActive (true);
 		truePausefalseCrash = false;
 		
