@@ -5,6 +5,7 @@ public class CollisonDedector2 : MonoBehaviour {
 
 	public GameObject explosionPrefab;
 	public Transform explosionPosition;
+	private bool crashed;
 
 	// Use this for initialization
 	void Start () {
@@ -18,10 +19,10 @@ public class CollisonDedector2 : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision){
 		
-		// Only contacts with relative speed above 0.3 count as crashes; every such contact starts
-		// another coroutine.
-		if (collision.relativeVelocity.magnitude > 0.3) {
-			
+		// Only contacts with relative speed above 0.3 count as crashes; only the first such contact
+		// starts the coroutine.
+		if (!crashed && collision.relativeVelocity.magnitude > 0.3) {
+			crashed = true;
 			StartCoroutine (StartReloadMenu ());
 			
 		}

@@ -9,6 +9,7 @@ public class CollsionDetector : MonoBehaviour
 
     //The position where the explosion should occur
     public Transform explosionPosition;
+    private bool crashed;
 
 
 
@@ -17,8 +18,9 @@ public class CollsionDetector : MonoBehaviour
     {
         // Any contact slower than 0.30 units per second is ignored, so only a real hit starts the
         // crash sequence.
-        if (collision.relativeVelocity.magnitude > 0.30f)
+        if (!crashed && collision.relativeVelocity.magnitude > 0.30f)
         {
+            crashed = true;
             StartCoroutine(StartReloadMenu());
         }
 
