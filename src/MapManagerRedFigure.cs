@@ -6,14 +6,14 @@ public class MapManagerRedFigure : MonoBehaviour {
 	public int HowManyRedTriggers;
 	public GameObject finsih;
 	private int i;
-	private GameObject goCurrentTrigers;
+	private GameObject goCurrentTriggers;
 	private Text txtCurrentTriggers;
 
 	// Use this for initialization
 	void Start () {
 
-		goCurrentTrigers = GameObject.FindGameObjectWithTag ("currentRedTriggers");
-		txtCurrentTriggers = goCurrentTrigers.GetComponent <Text> ();
+		goCurrentTriggers = GameObject.FindGameObjectWithTag ("currentRedTriggers");
+		txtCurrentTriggers = goCurrentTriggers.GetComponent <Text> ();
 	}
 	
 	// Update is called once per frame

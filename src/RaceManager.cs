@@ -37,7 +37,7 @@ public class RaceManager : MonoBehaviour {
     public GameObject WeiterButton;
 
 
-    private bool finsihIs;
+    private bool finishIs;
     private bool wasEnd;
     private float adTimeAfter = 5f;
 
@@ -52,9 +52,9 @@ public class RaceManager : MonoBehaviour {
     
 	// Update is called once per frame
 	void Update () {
-        if (!finsihIs)
+        if (!finishIs)
         {
-            // The clock stops once WaitAndEnd sets finsihIs, so the shown time stays fixed.
+            // The clock stops once WaitAndEnd sets finishIs, so the shown time stays fixed.
             time += Time.deltaTime;
             timeText.text = time.ToString("F2");
         }
@@ -88,7 +88,7 @@ public class RaceManager : MonoBehaviour {
         // Score is rounded to two decimals, for example 45.678 becomes 45.68, so it matches the
         // "F2" text and the stored highscore.
         score = Mathf.Round(time*100f)/100f;
-        finsihIs = true;
+        finishIs = true;
 
         yield return new WaitForSeconds(waitTime);
         // The wait happens before timeScale is set to 0; WaitForSeconds uses scaled time and would
