@@ -162,7 +162,7 @@ namespace UnityEngine
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
-            return near <= far ? near : (float?)null;
+            return near <= far ? near : null;
         }
     }
 
